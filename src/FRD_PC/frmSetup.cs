@@ -115,8 +115,10 @@ namespace FRD_PC
                 f.RS232Command_Correct_Factor_Set();
             }
             f.RS232Command_ParameterSetup();
-            // Reads the parameters back after sending them. The dialog stays open after Save.
+            // Reads the parameters back after sending them, then closes the dialog, which brings
+            // the main window back.
             f.RS232Command_Parameter_Query();           
+            this.Close();
         }
 
         private void chkProtectSystemClearMode_CheckedChanged(object sender, EventArgs e)

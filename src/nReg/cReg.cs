@@ -33,7 +33,8 @@ namespace nReg
             bool isRun = false;
             for (int i = 0; i < subKey.Length; i++)
             {
-                if (subKey[i] == "FRD_PC_V1")
+                // Mono's registry gives key names in lower case, so they are compared in upper case.
+                if (subKey[i].ToUpper() == "FRD_PC_V1")
                 {
                     isRun = true;
                     break;
@@ -49,8 +50,9 @@ namespace nReg
                     Microsoft.Win32.RegistryKey aKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("FRD_PC_V1");
                     string[] itemNames = aKey.GetSubKeyNames();
                     // Takes the first subkey and reads the value with the same name, which relies
-                    // on the layout written by Registry_Write.
-                    nStruct.cConf.COM_PORT_NAME = (string)aKey.OpenSubKey(itemNames[0]).GetValue(itemNames[0]);
+                    // on the layout written by Registry_Write. The value name is taken in upper
+                    // case, as written, since Mono lowers the key name.
+                    nStruct.cConf.COM_PORT_NAME = (string)aKey.OpenSubKey(itemNames[0]).GetValue(itemNames[0].ToUpper());
                 }
                 catch
                 {

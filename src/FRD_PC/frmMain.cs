@@ -1,0 +1,200 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using nRS232;
+
+namespace FRD_PC
+{
+    public partial class frmMain : Form
+    {
+        public frmMain()
+        {
+            InitializeComponent();
+        }
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            nReg.cReg.Registry_Read();
+            txtPortName.Text = nStruct.cConf.COM_PORT_NAME;
+            cbModel.SelectedIndex = nStruct.cConf.Model;
+        }
+
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            if (cRS232.msc.IsOpen)
+            {
+                cRS232.Set_RS232(false, nStruct.cConf.COM_PORT_NAME);
+                btnConnect.Text = "Connect";
+                labStatus.Text = "Disconnected";
+                return;
+            }
+            nStruct.cConf.Model = cbModel.SelectedIndex;
+            nStruct.cConf.COM_PORT_NAME = txtPortName.Text;
+            if (cRS232.Set_RS232(true, nStruct.cConf.COM_PORT_NAME) == false)
+            {
+                labStatus.Text = "Port " + nStruct.cConf.COM_PORT_NAME + " did not open";
+                return;
+            }
+            nReg.cReg.Registry_Write();
+            btnConnect.Text = "Disconnect";
+            RS232Command_Version_Query();
+            RS232Command_Parameter_Query();
+            RS232Command_Correct_Factor_Query();
+            labStatus.Text = "Connected: " + nStruct.cConf.Para.INFOR.ModelName + " " + nStruct.cConf.Para.INFOR.SN_View + " FW " + nStruct.cConf.Para.INFOR.FW_Ver;
+        }
+
+        private void btnSetup_Click(object sender, EventArgs e)
+        {
+            this.Visible = false;
+            new frmSetup().Show(this);
+        }
+
+        private void btnAbout_Click(object sender, EventArgs e)
+        {
+            this.Visible = false;
+            new frmAbout().Show(this);
+        }
+
+        #region RS232
+        /// <summary>
+        /// Mono's SerialPort raises no DataReceived event, so the reply is polled for about one
+        /// second: the bytes waiting on the port go into cRS232.BUF at Head, wrapping at MaxBuffer,
+        /// and CMD_MessageFromDevice takes them from Tail. True when a frame of inCMD came; its data
+        /// then stands in CMD_RxBuf from index 3 on.
+        /// </summary>
+        private bool RS232_Receive(byte inCMD)
+        {
+            DateTime limit = DateTime.Now.AddMilliseconds(1000);
+            byte[] aBuf = new byte[0x1000];
+            while (cRS232.msc.IsOpen && DateTime.Now < limit)
+            {
+                int n = Math.Min(cRS232.msc.BytesToRead, aBuf.Length);
+                if (n > 0) n = cRS232.msc.Read(aBuf, 0, n);
+                for (int i = 0; i < n; i++)
+                {
+                    cRS232.BUF[cRS232.Head++] = aBuf[i];
+                    cRS232.Head %= cRS232.MaxBuffer;
+                }
+                while (cRS232.Tail != cRS232.Head)
+                {
+                    if (cRS232.CMD_MessageFromDevice() && cRS232.CMD_RxBuf[1] == inCMD)
+                    {
+                        return true;
+                    }
+                }
+                System.Threading.Thread.Sleep(5);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Sends inCMD with its data and waits for the reply with the same command.
+        /// </summary>
+        private bool RS232_Request(byte inCMD, params byte[] inBuf)
+        {
+            if (inBuf.Length == 0)
+            {
+                cRS232.RS232Command(inCMD);
+            }
+            else
+            {
+                cRS232.RS232Command(inCMD, inBuf.Length, inBuf);
+            }
+            return RS232_Receive(inCMD);
+        }
+
+        private static ushort RxData_UInt16(int index)
+        {
+            return nUtil.cUtil.Dual_Byte_To_UInt16(cRS232.CMD_RxBuf[3 + index], cRS232.CMD_RxBuf[4 + index]);
+        }
+
+        private static uint RxData_UInt32(int index)
+        {
+            return ((uint)RxData_UInt16(index) << 16) | RxData_UInt16(index + 2);
+        }
+
+        public void RS232Command_Version_Query()
+        {
+            if (RS232_Request(cRS232.CMD.cmd_VERSION_QUERY) == false) return;
+            string[] txt = nUtil.cUtil.char_split('\t', Encoding.ASCII.GetString(cRS232.CMD_RxBuf, 3, cRS232.CMD_RxBuf[2]));
+            foreach (nStruct._INFOR infor in new nStruct._INFOR[] { nStruct.cConf.Para.INFOR, nStruct.cMLOG.INFOR })
+            {
+                infor.ModelName = txt[0];
+                infor.FW_Ver = txt[1];
+                infor.SN_DT = txt[2];
+                infor.SN_No = txt[3];
+                infor.SN_View = txt[4];
+            }
+        }
+
+        public void RS232Command_Parameter_Query()
+        {
+            if (RS232_Request(cRS232.CMD.cmd_Parameter_Query) == false) return;
+            byte[] d = cRS232.CMD_RxBuf;
+            nStruct.cConf.Para.FRD400_TYPE = d[3];
+            nStruct.cConf.Para.Unit = d[4];
+            nStruct.cConf.Para.BUZZER = d[5] != 0;
+            nStruct.cConf.Para.MIDTERM_STEP = d[6];
+            nStruct.cConf.Para.AVG_STEP = d[7];
+            nStruct.cConf.Para.WARN_ENABLE = d[8] != 0;
+            nStruct.cConf.Para.WARN_LEVEL_Bq = RxData_UInt16(6);
+            nStruct.cConf.Para.WARN_LEVEL_pCi = RxData_UInt16(8) / 100.0f;
+            nStruct.cMLOG.OnOff = d[13] != 0;
+        }
+
+        public void RS232Command_ParameterSetup()
+        {
+            nStruct._Para p = nStruct.cConf.Para;
+            ushort pCi = (ushort)Math.Round(p.WARN_LEVEL_pCi * 100);
+            RS232_Request(cRS232.CMD.cmd_Parameter_Setup, p.Unit, (byte)(p.BUZZER ? 1 : 0), p.MIDTERM_STEP, (byte)p.AVG_STEP, (byte)(p.WARN_ENABLE ? 1 : 0),
+                (byte)(p.WARN_LEVEL_Bq >> 8), (byte)p.WARN_LEVEL_Bq, (byte)(pCi >> 8), (byte)pCi, (byte)(nStruct.cMLOG.OnOff ? 1 : 0));
+        }
+
+        public void RS232Command_Correct_Factor_Set()
+        {
+            ushort factor = (ushort)Math.Round(nStruct.cConf.Para.Correct_Factor * 100);
+            RS232_Request(cRS232.CMD.cmd_BLE_CORRECT_FACTOR_SET, (byte)(factor >> 8), (byte)factor);
+        }
+
+        public void RS232Command_Correct_Factor_Query()
+        {
+            if (RS232_Request(cRS232.CMD.cmd_BLE_CORRECT_FACTOR_QUERY) == false) return;
+            nStruct.cConf.Para.Correct_Factor = RxData_UInt16(0) / 100.0f;
+        }
+
+        public void RS232Command_LOG_ONOFF(bool inOnOff)
+        {
+            RS232_Request(cRS232.CMD.cmd_LOG_ONOFF, (byte)(inOnOff ? 1 : 0));
+        }
+
+        public void RS232Command_Protect_Mode_Set(int inMode)
+        {
+            RS232_Request(cRS232.CMD.cmdE_PROTECT_MODE_SET, (byte)inMode);
+        }
+
+        /// <summary>
+        /// Stores CH_No and each channel's protection in cMeas.MOD; false when no reply came.
+        /// </summary>
+        public bool RS232Command_Protect_Query()
+        {
+            if (RS232_Request(cRS232.CMD.cmdE_PROTECT_QUERY) == false) return false;
+            nStruct.cMeas.CH_No = cRS232.CMD_RxBuf[3];
+            for (int ch = 0; ch < nStruct.cMeas.CH_No; ch++)
+            {
+                int i = 1 + 10 * ch;
+                if (nStruct.cMeas.MOD[ch] == null) nStruct.cMeas.MOD[ch] = new nStruct.__MODULE();
+                nStruct.cMeas.MOD[ch].PROTECT.NOW_CHECK_STATUS = cRS232.CMD_RxBuf[3 + i];
+                nStruct.cMeas.MOD[ch].PROTECT.MODE = cRS232.CMD_RxBuf[4 + i];
+                nStruct.cMeas.MOD[ch].PROTECT.PROTECT_COUNT = RxData_UInt32(i + 2);
+                nStruct.cMeas.MOD[ch].PROTECT.OPERATION_COUNT = RxData_UInt32(i + 6);
+            }
+            return true;
+        }
+
+        public void RS232Command_Protect_System_Clear()
+        {
+            RS232_Request(cRS232.CMD.cmdE_PROTECT_Data_CLEAR);
+        }
+        #endregion
+    }
+}
