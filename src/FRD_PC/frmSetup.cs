@@ -158,9 +158,9 @@ namespace FRD_PC
                         str += "MODE : SYSTEM CLEAR\n";
 
                     str += "OPERATION COUNT : " + nStruct.cMeas.MOD[CH].PROTECT.OPERATION_COUNT.ToString() + "\n";
-                    // No line break after the last field, so with more than one channel the next
-                    // channel's status continues on the same line.
-                    str += "PROTECT COUNT : " + nStruct.cMeas.MOD[CH].PROTECT.PROTECT_COUNT.ToString();
+                    // Ends with a line break, so with more than one channel the next channel's
+                    // status starts on a line of its own.
+                    str += "PROTECT COUNT : " + nStruct.cMeas.MOD[CH].PROTECT.PROTECT_COUNT.ToString() + "\n";
                 }
             }
             labProtectInfor.Text = str;

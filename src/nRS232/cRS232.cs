@@ -189,10 +189,9 @@ namespace nRS232
                             // byte is 0xDF.
                             if (getch == 255 - CMD_Checksum)
                             {
-                                // The checksum byte is stored at index 4 + count, which is one
-                                // place past the last data byte at 3 + count - 1... Since index 3
-                                // + count is left empty, this position is one byte further on.
-                                CMD_RxBuf[CMD_CS + CMD_RxDataCount] = getch;
+                                // The checksum byte is stored at index 3 + count, right after
+                                // the last data byte at 3 + count - 1.
+                                CMD_RxBuf[CMD_DATA + CMD_RxDataCount] = getch;
                                 // It returns on the first complete frame, so any bytes still in
                                 // BUF wait for the next call. A bad checksum returns false and
                                 // also leaves the rest of the buffer unread.

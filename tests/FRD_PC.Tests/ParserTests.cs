@@ -37,5 +37,16 @@ namespace FRD_PC.Tests
             Assert.Equal(3, cRS232.CMD_RxBuf[3]);
             Assert.Equal(2, cRS232.CMD_RxBuf[4]);
         }
+
+        [Fact]
+        public void The_checksum_byte_stands_right_after_the_data()
+        {
+            cRS232.RS232_INIT();
+            cRS232.CMD_RxBuf[6] = 0;
+            Feed(0x02, 0xD3, 0x02, 0x00, 0x64, 0xC6);
+            Assert.True(cRS232.CMD_MessageFromDevice());
+            Assert.Equal(0xC6, cRS232.CMD_RxBuf[5]);
+            Assert.Equal(0, cRS232.CMD_RxBuf[6]);
+        }
     }
 }

@@ -68,5 +68,53 @@ namespace FRD_PC.Tests
                 Assert.Equal(0, cConf.Para.Unit);
             }
         }
+
+        [Fact]
+        public void Log_Enable_is_sent_at_once_and_protection_stays_hidden_for_a_user()
+        {
+            using (Cable cable = new Cable())
+            {
+                frmMain main = Cable.Main_Connected(cable.Port);
+                frmSetup setup = Open_Setup(main);
+                Assert.False(Cable.Ctl<GroupBox>(setup, "groupProtect").Visible);
+                Assert.False(Cable.Ctl<GroupBox>(setup, "groupCorrFactor").Visible);
+                Assert.True(Cable.Ctl<CheckBox>(setup, "chkLogEnable").Checked);
+                Cable.Ctl<CheckBox>(setup, "chkLogEnable").Checked = false;
+                main.RS232Command_Parameter_Query();
+                Assert.False(cMLOG.OnOff);
+                Cable.Ctl<CheckBox>(setup, "chkLogEnable").Checked = true;
+                main.RS232Command_Parameter_Query();
+                Assert.True(cMLOG.OnOff);
+            }
+        }
+
+        [Fact]
+        public void Protection_query_mode_and_clear_for_a_super_user_on_two_channels()
+        {
+            using (Cable cable = new Cable(type: 2, super: true))
+            {
+                frmMain main = Cable.Main_Connected(cable.Port);
+                frmSetup setup = Open_Setup(main);
+                Assert.True(Cable.Ctl<GroupBox>(setup, "groupProtect").Visible);
+                Label infor = Cable.Ctl<Label>(setup, "labProtectInfor");
+                Cable.Click(setup, "btnProtectQuery");
+                string[] lines = infor.Text.Split('\n');
+                Assert.Equal(11, lines.Length);
+                Assert.Equal("STATUS : PROTECTED", lines[0]);
+                Assert.Equal("PROTECT COUNT : 1", lines[4]);
+                Assert.Equal("STATUS : PROTECTED", lines[5]);
+                Assert.Equal("MODE : NORMAL", lines[7]);
+
+                Cable.Ctl<CheckBox>(setup, "chkProtectSystemClearMode").Checked = true;
+                Cable.Click(setup, "btnProtectClear");
+                Cable.Click(setup, "btnProtectQuery");
+                lines = infor.Text.Split('\n');
+                Assert.Equal(new[] { "STATUS : OK", "NOW CHECK STATUS : OK", "MODE : SYSTEM CLEAR", "OPERATION COUNT : 1", "PROTECT COUNT : 0" }, new[] { lines[5], lines[6], lines[7], lines[8], lines[9] });
+
+                Cable.Ctl<CheckBox>(setup, "chkProtectSystemClearMode").Checked = false;
+                Assert.True(main.RS232Command_Protect_Query());
+                Assert.Equal(0, cMeas.MOD[1].PROTECT.MODE);
+            }
+        }
     }
 }
