@@ -23,6 +23,9 @@ namespace FRD_PC
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnAbout = new System.Windows.Forms.Button();
             this.labStatus = new System.Windows.Forms.Label();
+            this.btnOpenFile = new System.Windows.Forms.Button();
+            this.txtViewer = new System.Windows.Forms.TextBox();
+            this.openLogFile = new System.Windows.Forms.OpenFileDialog();
             this.SuspendLayout();
             // 
             // labModel
@@ -100,11 +103,37 @@ namespace FRD_PC
             this.labStatus.TabIndex = 7;
             this.labStatus.Text = "Disconnected";
             // 
+            // btnOpenFile
+            // 
+            this.btnOpenFile.Location = new System.Drawing.Point(124, 72);
+            this.btnOpenFile.Name = "btnOpenFile";
+            this.btnOpenFile.Size = new System.Drawing.Size(100, 28);
+            this.btnOpenFile.TabIndex = 9;
+            this.btnOpenFile.Text = "Open File";
+            this.btnOpenFile.UseVisualStyleBackColor = true;
+            this.btnOpenFile.Click += new System.EventHandler(this.btnOpenFile_Click);
+            // 
+            // txtViewer
+            // 
+            this.txtViewer.Location = new System.Drawing.Point(664, 110);
+            this.txtViewer.Multiline = true;
+            this.txtViewer.Name = "txtViewer";
+            this.txtViewer.ReadOnly = true;
+            this.txtViewer.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtViewer.Size = new System.Drawing.Size(324, 478);
+            this.txtViewer.TabIndex = 11;
+            // 
+            // openLogFile
+            // 
+            this.openLogFile.Filter = "Log files (*.txt)|*.txt";
+            // 
             // frmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 600);
+            this.Controls.Add(this.txtViewer);
+            this.Controls.Add(this.btnOpenFile);
             this.Controls.Add(this.labStatus);
             this.Controls.Add(this.btnAbout);
             this.Controls.Add(this.btnSetup);
@@ -130,5 +159,8 @@ namespace FRD_PC
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnAbout;
         private System.Windows.Forms.Label labStatus;
+        private System.Windows.Forms.Button btnOpenFile;
+        private System.Windows.Forms.TextBox txtViewer;
+        private System.Windows.Forms.OpenFileDialog openLogFile;
     }
 }

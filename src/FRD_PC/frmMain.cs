@@ -55,6 +55,50 @@ namespace FRD_PC
             new frmAbout().Show(this);
         }
 
+        private void btnOpenFile_Click(object sender, EventArgs e)
+        {
+            if (openLogFile.ShowDialog(this) == DialogResult.OK)
+            {
+                Log_File_Open(openLogFile.FileName);
+            }
+        }
+
+        public void Log_File_Open(string inFile)
+        {
+            Log_Viewer_Show(nFile.cFile.Log_File_Read_for_Viewer(inFile));
+        }
+
+        /// <summary>
+        /// The viewer, for a device log and a file alike: model and SN, start and last time, the
+        /// data count with its length, the peak, then one line per average point. Samples of logs
+        /// with Duration_Flag set are 60 minutes apart, so the step is 3 (60 min) and Avg_X, which
+        /// counts 10 minute samples in hours, is taken six times.
+        /// </summary>
+        private void Log_Viewer_Show(params nStruct.__LogData[] inDat)
+        {
+            int step = nStruct.cConf.Duration_Flag ? 3 : 0;
+            float x_scale = nStruct.cConf.Duration_Flag ? 6.0f : 1.0f;
+            StringBuilder str = new StringBuilder();
+            for (int x = 0; x < inDat.Length; x++)
+            {
+                nCalc.cCalc.Find_Peak_Value_from_File_for_Viewer(ref inDat[x]);
+                nCalc.cCalc.pCi_Average_for_Viewer(ref inDat[x]);
+                nStruct.__LogData d = inDat[x];
+                string unit = d.Unit == 0 ? " pCi/L" : " Bq/m3";
+                str.AppendLine(d.INFOR.ModelName + "  " + d.INFOR.SN_View);
+                str.AppendLine("Start : " + nUtil.cUtil.DateTime_to_String_for_FileNameLabel(d.S_TIME));
+                str.AppendLine("Last : " + nUtil.cUtil.DateTime_to_String_for_FileNameLabel(d.N_TIME));
+                str.AppendLine("Data No : " + d.DataNo + " (" + nCalc.cCalc.Find_Day_from_DataNo_for_Viewer(step, d.DataNo).Trim() + ")");
+                str.AppendLine("Peak : " + nUtil.cUtil.RADON_Result_View_from_pCi(true, d.Unit, d.Peak_Value_pCi) + unit);
+                for (int i = 0; i < d.Avg_No; i++)
+                {
+                    str.AppendLine(string.Format("{0:0.##} h\t", d.Avg_X[i] * x_scale) + nUtil.cUtil.RADON_Result_View_from_pCi(true, d.Unit, d.Avg_pCi[i]) + unit);
+                }
+                str.AppendLine();
+            }
+            txtViewer.Text = str.ToString();
+        }
+
         #region RS232
         /// <summary>
         /// Mono's SerialPort raises no DataReceived event, so the reply is polled for about one
