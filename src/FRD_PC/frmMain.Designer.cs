@@ -23,7 +23,9 @@ namespace FRD_PC
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnAbout = new System.Windows.Forms.Button();
             this.labStatus = new System.Windows.Forms.Label();
+            this.btnLogTable = new System.Windows.Forms.Button();
             this.btnOpenFile = new System.Windows.Forms.Button();
+            this.gridLog = new Syncfusion.Windows.Forms.Grid.GridControl();
             this.txtViewer = new System.Windows.Forms.TextBox();
             this.openLogFile = new System.Windows.Forms.OpenFileDialog();
             this.SuspendLayout();
@@ -103,6 +105,16 @@ namespace FRD_PC
             this.labStatus.TabIndex = 7;
             this.labStatus.Text = "Disconnected";
             // 
+            // btnLogTable
+            // 
+            this.btnLogTable.Location = new System.Drawing.Point(12, 72);
+            this.btnLogTable.Name = "btnLogTable";
+            this.btnLogTable.Size = new System.Drawing.Size(100, 28);
+            this.btnLogTable.TabIndex = 8;
+            this.btnLogTable.Text = "Log Table";
+            this.btnLogTable.UseVisualStyleBackColor = true;
+            this.btnLogTable.Click += new System.EventHandler(this.btnLogTable_Click);
+            // 
             // btnOpenFile
             // 
             this.btnOpenFile.Location = new System.Drawing.Point(124, 72);
@@ -112,6 +124,14 @@ namespace FRD_PC
             this.btnOpenFile.Text = "Open File";
             this.btnOpenFile.UseVisualStyleBackColor = true;
             this.btnOpenFile.Click += new System.EventHandler(this.btnOpenFile_Click);
+            // 
+            // gridLog
+            // 
+            this.gridLog.Location = new System.Drawing.Point(12, 110);
+            this.gridLog.Name = "gridLog";
+            this.gridLog.Size = new System.Drawing.Size(640, 478);
+            this.gridLog.TabIndex = 10;
+            this.gridLog.PushButtonClick += new System.EventHandler<Syncfusion.Windows.Forms.Grid.GridCellPushButtonClickEventArgs>(this.gridLog_PushButtonClick);
             // 
             // txtViewer
             // 
@@ -133,7 +153,9 @@ namespace FRD_PC
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 600);
             this.Controls.Add(this.txtViewer);
+            this.Controls.Add(this.gridLog);
             this.Controls.Add(this.btnOpenFile);
+            this.Controls.Add(this.btnLogTable);
             this.Controls.Add(this.labStatus);
             this.Controls.Add(this.btnAbout);
             this.Controls.Add(this.btnSetup);
@@ -159,7 +181,9 @@ namespace FRD_PC
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnAbout;
         private System.Windows.Forms.Label labStatus;
+        private System.Windows.Forms.Button btnLogTable;
         private System.Windows.Forms.Button btnOpenFile;
+        private Syncfusion.Windows.Forms.Grid.GridControl gridLog;
         private System.Windows.Forms.TextBox txtViewer;
         private System.Windows.Forms.OpenFileDialog openLogFile;
     }

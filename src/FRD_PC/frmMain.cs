@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Grid;
 using nRS232;
 
 namespace FRD_PC
@@ -53,6 +54,67 @@ namespace FRD_PC
         {
             this.Visible = false;
             new frmAbout().Show(this);
+        }
+
+        private void btnLogTable_Click(object sender, EventArgs e)
+        {
+            Log_Table_Update();
+        }
+
+        /// <summary>
+        /// Reads the device's log table (0xE0, then 0xE1 for each table) into cMLOG and shows it in
+        /// the grid.
+        /// </summary>
+        private void Log_Table_Update()
+        {
+            if (RS232Command_LOG_INFOR_Query() == false) return;
+            for (int i = 0; i < nStruct.cMLOG.Table_no; i++)
+            {
+                RS232Command_LOG_TABLE_Query(i);
+            }
+            nGrid.cGrid.Grid_Init_Update(gridLog);
+        }
+
+        /// <summary>
+        /// Delete (column 5) deletes the table. View (4), Mod1 (6), Mod2 (7) and All (8), the
+        /// columns that CMD_MODE names, download the log, save it as a log file in the current
+        /// folder and show it in the viewer.
+        /// </summary>
+        private void gridLog_PushButtonClick(object sender, GridCellPushButtonClickEventArgs e)
+        {
+            int idx = e.RowIndex - 1;
+            if (e.ColIndex == 5)
+            {
+                RS232Command_LOG_TABLE_Delete(idx);
+                Log_Table_Update();
+                return;
+            }
+            RS232Command_LOG_DATA_Query(idx);
+            if (nStruct.cConf.IsSuperUser && nStruct.cConf.Para.FRD400_TYPE == 2)
+            {
+                nCalc.cCalc.Copy_Log_Data_for_Graphic_View(idx, cRS232.CMD_MODE.Mod1);
+                nStruct.cMeas.VIEW_DATA[1] = nCalc.cCalc.Copy_Log_Data_for_Graphic_View_Sub();
+                nCalc.cCalc.Copy_Log_Data_for_Graphic_View(idx, cRS232.CMD_MODE.Mod2);
+                nStruct.cMeas.VIEW_DATA[2] = nCalc.cCalc.Copy_Log_Data_for_Graphic_View_Sub();
+            }
+            nCalc.cCalc.Copy_Log_Data_for_Graphic_View(idx, cRS232.CMD_MODE.Base);
+            nStruct.cMeas.VIEW_DATA[0] = nCalc.cCalc.Copy_Log_Data_for_Graphic_View_Sub();
+            nFile.cFile.Log_File_Write(nUtil.cUtil.Making_Log_File_Name(nStruct.cMeas.VIEW_DATA[0]), nStruct.cMeas.VIEW_DATA[0]);
+            switch (e.ColIndex)
+            {
+                case cRS232.CMD_MODE.Base:
+                    Log_Viewer_Show(nStruct.cMeas.VIEW_DATA[0]);
+                    break;
+                case cRS232.CMD_MODE.Mod1:
+                    Log_Viewer_Show(nStruct.cMeas.VIEW_DATA[1]);
+                    break;
+                case cRS232.CMD_MODE.Mod2:
+                    Log_Viewer_Show(nStruct.cMeas.VIEW_DATA[2]);
+                    break;
+                case cRS232.CMD_MODE.All:
+                    Log_Viewer_Show(nStruct.cMeas.VIEW_DATA[0], nStruct.cMeas.VIEW_DATA[1], nStruct.cMeas.VIEW_DATA[2]);
+                    break;
+            }
         }
 
         private void btnOpenFile_Click(object sender, EventArgs e)
@@ -157,6 +219,18 @@ namespace FRD_PC
             return ((uint)RxData_UInt16(index) << 16) | RxData_UInt16(index + 2);
         }
 
+        private static DateTime RxData_DateTime(int index)
+        {
+            nStruct.__CLOCK clock = new nStruct.__CLOCK();
+            clock.Year = cRS232.CMD_RxBuf[3 + index];
+            clock.Mon = cRS232.CMD_RxBuf[4 + index];
+            clock.Day = cRS232.CMD_RxBuf[5 + index];
+            clock.Hour = cRS232.CMD_RxBuf[6 + index];
+            clock.Min = cRS232.CMD_RxBuf[7 + index];
+            clock.Sec = cRS232.CMD_RxBuf[8 + index];
+            return nUtil.cUtil.DateTime_Convert_from_CLOCK(clock);
+        }
+
         public void RS232Command_Version_Query()
         {
             if (RS232_Request(cRS232.CMD.cmd_VERSION_QUERY) == false) return;
@@ -238,6 +312,58 @@ namespace FRD_PC
         public void RS232Command_Protect_System_Clear()
         {
             RS232_Request(cRS232.CMD.cmdE_PROTECT_Data_CLEAR);
+        }
+
+        public bool RS232Command_LOG_INFOR_Query()
+        {
+            if (RS232_Request(cRS232.CMD.cmd_LOG_INFOR_QUERY) == false) return false;
+            nStruct.cMLOG.Table_no = cRS232.CMD_RxBuf[3];
+            nStruct.cMLOG.NowIndex = cRS232.CMD_RxBuf[4];
+            return true;
+        }
+
+        public void RS232Command_LOG_TABLE_Query(int idx)
+        {
+            if (RS232_Request(cRS232.CMD.cmd_LOG_TABLE_QUERY, (byte)idx) == false) return;
+            if (nStruct.cMLOG.Table[idx] == null) nStruct.cMLOG.Table[idx] = new nStruct.__LogTable();
+            nStruct.__LogTable table = nStruct.cMLOG.Table[idx];
+            table.IsSaved = cRS232.CMD_RxBuf[3] != 0;
+            table.S_TIME = RxData_DateTime(1);
+            table.N_TIME = RxData_DateTime(7);
+            table.no = RxData_UInt16(13);
+            table.Peak_Bq = RxData_UInt16(15);
+            table.Peak_pCi = RxData_UInt16(17) / 100.0f;
+        }
+
+        /// <summary>
+        /// Downloads the table's samples, 25 (10 bytes each) a request. The value is in Bq for
+        /// FRD400_TYPE 2, else in pCi/L x100.
+        /// </summary>
+        public void RS232Command_LOG_DATA_Query(int idx)
+        {
+            nStruct.__LogTable table = nStruct.cMLOG.Table[idx];
+            for (int first = 0; first < table.no; first += 25)
+            {
+                if (RS232_Request(cRS232.CMD.cmd_LOG_DATA_QUERY, (byte)idx, (byte)(first >> 8), (byte)first) == false) return;
+                for (int k = 0; k < cRS232.CMD_RxBuf[2] / 10; k++)
+                {
+                    int i = 10 * k;
+                    if (nStruct.cConf.Para.FRD400_TYPE == 2)
+                        table.Bq[first + k] = RxData_UInt16(i);
+                    else
+                        table.pCi[first + k] = RxData_UInt16(i) / 100.0f;
+                    table.Mod1_Bq[first + k] = RxData_UInt16(i + 2);
+                    table.Mod2_Bq[first + k] = RxData_UInt16(i + 4);
+                    table.Temp[first + k] = cRS232.CMD_RxBuf[9 + i];
+                    table.Humi[first + k] = cRS232.CMD_RxBuf[10 + i];
+                    table.Baro[first + k] = RxData_UInt16(i + 8);
+                }
+            }
+        }
+
+        public void RS232Command_LOG_TABLE_Delete(int idx)
+        {
+            RS232_Request(cRS232.CMD.cmd_LOG_TABLE_DELETE, (byte)idx);
         }
         #endregion
     }

@@ -2,6 +2,9 @@
 // cable that answers shared/PROTOCOL.md from what it keeps in memory between its start and its end.
 // Arguments: port path, logs file, model name, FRD400_TYPE.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.IO.Ports;
 using System.Text;
 
@@ -20,6 +23,17 @@ namespace FRD_Device
         static byte[] Now_Check_Status, Protect_Count;
         static uint[] Operation_Count;
 
+        class Log
+        {
+            public DateTime Start;
+            public bool IsSaved = true;
+            public List<int[]> Samples = new List<int[]>();
+        }
+        // The logs from the logs file; one more table, the last, is the one being measured.
+        static List<Log> Logs = new List<Log>();
+        static DateTime Measuring_Start = DateTime.Now.AddTicks(-(DateTime.Now.Ticks % TimeSpan.TicksPerSecond));
+        static int Interval_min;
+
         static void Main(string[] args)
         {
             Model = args[2];
@@ -32,6 +46,23 @@ namespace FRD_Device
             {
                 Now_Check_Status[ch] = 1;
                 Protect_Count[ch] = 1;
+            }
+            Interval_min = Model == "FRD1600" ? 10 : 60;
+            // One log a line: the start time, then samples "Bq,Mod1,Mod2,Temp,Humi,Baro", tab-separated.
+            if (File.Exists(args[1]))
+            {
+                foreach (string line in File.ReadAllLines(args[1]))
+                {
+                    string[] fields = line.Split('\t');
+                    if (fields.Length < 2) continue;
+                    Log log = new Log();
+                    log.Start = DateTime.ParseExact(fields[0], "yyyy.MM.dd HH:mm:ss", CultureInfo.InvariantCulture);
+                    for (int i = 1; i < fields.Length; i++)
+                    {
+                        log.Samples.Add(Array.ConvertAll(fields[i].Split(','), int.Parse));
+                    }
+                    Logs.Add(log);
+                }
             }
             port = new SerialPort(args[0], 57600, Parity.None, 8, StopBits.One);
             port.Open();
@@ -131,8 +162,70 @@ namespace FRD_Device
                         Operation_Count[ch]++;
                     }
                     return ack;
+                case 0xE0:
+                    return new byte[] { (byte)(Logs.Count + 1), (byte)Logs.Count };
+                case 0xE1:
+                    return Log_Table(data[0]);
+                case 0xE2:
+                    return Log_Data(Logs[data[0]], data[1] * 256 + data[2]);
+                case 0xE3:
+                    Logs[data[0]].IsSaved = false;
+                    return ack;
             }
             return null;
+        }
+
+        static void Put_UInt16(byte[] buf, int index, int value)
+        {
+            buf[index] = (byte)(value >> 8);
+            buf[index + 1] = (byte)value;
+        }
+
+        static void Put_Time(byte[] buf, int index, DateTime t)
+        {
+            byte[] clock = { (byte)(t.Year - 2000), (byte)t.Month, (byte)t.Day, (byte)t.Hour, (byte)t.Minute, (byte)t.Second };
+            clock.CopyTo(buf, index);
+        }
+
+        /// <summary>IsSaved, S_TIME, N_TIME, no, Peak_Bq, Peak_pCi x100.</summary>
+        static byte[] Log_Table(int idx)
+        {
+            byte[] reply = new byte[19];
+            if (idx >= Logs.Count)
+            {
+                Put_Time(reply, 1, Measuring_Start);
+                Put_Time(reply, 7, Measuring_Start);
+                return reply;
+            }
+            Log log = Logs[idx];
+            int peak = 0;
+            foreach (int[] sample in log.Samples) peak = Math.Max(peak, sample[0]);
+            reply[0] = (byte)(log.IsSaved ? 1 : 0);
+            Put_Time(reply, 1, log.Start);
+            Put_Time(reply, 7, log.Start.AddMinutes((log.Samples.Count - 1) * Interval_min));
+            Put_UInt16(reply, 13, log.IsSaved ? log.Samples.Count : 0);
+            Put_UInt16(reply, 15, peak);
+            Put_UInt16(reply, 17, (int)Math.Round(peak * 100 / 37.0));
+            return reply;
+        }
+
+        /// <summary>Up to 25 samples from first, 10 bytes each: the value (Bq for FRD400_TYPE 2,
+        /// else pCi/L x100), Mod1_Bq, Mod2_Bq, Temp, Humi, Baro.</summary>
+        static byte[] Log_Data(Log log, int first)
+        {
+            int n = Math.Max(0, Math.Min(25, log.Samples.Count - first));
+            byte[] reply = new byte[10 * n];
+            for (int k = 0; k < n; k++)
+            {
+                int[] sample = log.Samples[first + k];
+                Put_UInt16(reply, 10 * k, FRD400_TYPE == 2 ? sample[0] : (int)Math.Round(sample[0] * 100 / 37.0));
+                Put_UInt16(reply, 10 * k + 2, sample[1]);
+                Put_UInt16(reply, 10 * k + 4, sample[2]);
+                reply[10 * k + 6] = (byte)sample[3];
+                reply[10 * k + 7] = (byte)sample[4];
+                Put_UInt16(reply, 10 * k + 8, sample[5]);
+            }
+            return reply;
         }
     }
 }

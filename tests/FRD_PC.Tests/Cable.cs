@@ -68,6 +68,13 @@ namespace FRD_PC.Tests
             return main;
         }
 
+        /// <summary>A click on the log grid's push button at row, col.</summary>
+        public static void Push(frmMain main, int row, int col)
+        {
+            typeof(frmMain).GetMethod("gridLog_PushButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main, new object[] { null, new Syncfusion.Windows.Forms.Grid.GridCellPushButtonClickEventArgs(row, col) });
+        }
+
         public static T Open_Form<T>() where T : Form
         {
             foreach (Form f in Application.OpenForms)
