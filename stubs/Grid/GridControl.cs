@@ -67,16 +67,20 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             get
             {
-                long key = ((long)row << 32) | (uint)col;
                 GridStyleInfo style;
-                if (!cells.TryGetValue(key, out style))
+                if (!cells.TryGetValue(Key(row, col), out style))
                 {
                     style = new GridStyleInfo();
-                    cells[key] = style;
+                    cells[Key(row, col)] = style;
                 }
                 Invalidate();
                 return style;
             }
+        }
+
+        private static long Key(int row, int col)
+        {
+            return ((long)row << 32) | (uint)col;
         }
 
         private Rectangle CellRect(int row, int col)
@@ -96,7 +100,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 {
                     Rectangle rc = CellRect(row, col);
                     GridStyleInfo style;
-                    cells.TryGetValue(((long)row << 32) | (uint)col, out style);
+                    cells.TryGetValue(Key(row, col), out style);
                     style = style ?? new GridStyleInfo();
                     Color back = style.BackColor.IsEmpty ? (row == 0 || col == 0 ? SystemColors.Control : Color.White) : style.BackColor;
                     using (Brush b = new SolidBrush(back)) e.Graphics.FillRectangle(b, rc);
@@ -126,7 +130,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 for (int col = 0; col <= colCount; col++)
                 {
                     GridStyleInfo style;
-                    if (CellRect(row, col).Contains(e.Location) && cells.TryGetValue(((long)row << 32) | (uint)col, out style)
+                    if (CellRect(row, col).Contains(e.Location) && cells.TryGetValue(Key(row, col), out style)
                         && style.CellType == "PushButton" && style.Enabled && PushButtonClick != null)
                     {
                         PushButtonClick(this, new GridCellPushButtonClickEventArgs(row, col));
