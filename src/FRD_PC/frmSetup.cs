@@ -65,10 +65,10 @@ namespace FRD_PC
             }
             else
             {
-                // Stored pCi/L level shown in Bq/m3 at 37 per pCi/L, truncated to a whole number:
+                // Stored pCi/L level shown in Bq/m3 at 37 per pCi/L, rounded to a whole number:
                 // 4.0 pCi/L gives 148. The control's range is 37 to 9999, so a stored level
                 // outside 1 to about 270 pCi/L makes the Value setter throw.
-                this.numWarnningLevel.Value = (Decimal)(int)(nStruct.cConf.Para.WARN_LEVEL_pCi* 37.0f);
+                this.numWarnningLevel.Value = (Decimal)(int)Math.Round(nStruct.cConf.Para.WARN_LEVEL_pCi* 37.0f);
             }
         }
 

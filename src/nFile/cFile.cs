@@ -15,17 +15,18 @@ namespace nFile
         {
             StreamWriter RStream = null;
             RStream = new StreamWriter(inFile);
-
-            string line = "";
-
-            line = "BRASAVAN RADON DATA FILE";
-            RStream.WriteLine(line);
-
-            line = "MODEL NAME:\t" + inDat.INFOR.ModelName;
-            // For FRD400 the device type is appended as a third field: 0 gives V1, 1 gives A, 2
-            // gives V2. The reader maps it back to FRD400_TYPE.
-            if (inDat.INFOR.ModelName == "FRD400")
+            try
             {
+
+                string line = "";
+
+                line = "BRASAVAN RADON DATA FILE";
+                RStream.WriteLine(line);
+
+                line = "MODEL NAME:\t" + inDat.INFOR.ModelName;
+                // The device type is appended as a third field for every model, since the SN and
+                // column layouts below follow it: 0 gives V1, 1 gives A, 2 gives V2. The reader maps
+                // it back to FRD400_TYPE.
                 if (nStruct.cConf.Para.FRD400_TYPE == 0)
                 {
                     line += "\tV1";
@@ -38,129 +39,132 @@ namespace nFile
                 {
                     line += "\tV2";
                 }
-            }
-            RStream.WriteLine(line);
+                RStream.WriteLine(line);
 
-            if (nStruct.cConf.Para.FRD400_TYPE != 0)
-            {
-                line = "SN :\t" + inDat.INFOR.SN_View;
-            }
-            else
-            {
-                // Type 0 writes SN as two fields. The reader rebuilds SN_View from characters 2..7
-                // and 2..5 of them.
-                line = "SN :\t" + inDat.INFOR.SN_DT + "\t" + inDat.INFOR.SN_No;
-            }
-            RStream.WriteLine(line);
+                if (nStruct.cConf.Para.FRD400_TYPE != 0)
+                {
+                    line = "SN :\t" + inDat.INFOR.SN_View;
+                }
+                else
+                {
+                    // Type 0 writes SN as two fields. The reader rebuilds SN_View from characters 2..7
+                    // and 2..5 of them.
+                    line = "SN :\t" + inDat.INFOR.SN_DT + "\t" + inDat.INFOR.SN_No;
+                }
+                RStream.WriteLine(line);
 
              
-            line = "Date and Time(Start):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(inDat.S_TIME);
-            RStream.WriteLine(line);
-            if (inDat.INFOR.ModelName != "FRD1600")
-            {
-                line = "Date and Time(Last):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(inDat.N_TIME);
-            }
-            else
-            {
-                // For FRD1600 the last time is derived as start + (DataNo - 1) * 10 min. For
-                // example, DataNo 7 gives start + 60 min.
-                DateTime mDay = inDat.S_TIME.AddMinutes((inDat.DataNo * 10) - 10);
-                line = "Date and Time(Last):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(mDay);
-            }
-            RStream.WriteLine(line);
-
-            if (inDat.Unit == 0)
-            {
-                line = "Unit:\tpCi/L";
-            }
-            else
-            {
-                line = "Unit:\tBq/m3";
-            }
-            RStream.WriteLine(line);
-
-            if (inDat.INFOR.ModelName == "FRD1600")
-            {
-                if (inDat.Avg_Step == 0)
+                line = "Date and Time(Start):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(inDat.S_TIME);
+                RStream.WriteLine(line);
+                if (inDat.INFOR.ModelName != "FRD1600")
                 {
-                    line = "Duration(min):\t10";                   
+                    line = "Date and Time(Last):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(inDat.N_TIME);
+                }
+                else
+                {
+                    // For FRD1600 the last time is derived as start + (DataNo - 1) * 10 min. For
+                    // example, DataNo 7 gives start + 60 min.
+                    DateTime mDay = inDat.S_TIME.AddMinutes((inDat.DataNo * 10) - 10);
+                    line = "Date and Time(Last):\t" + nUtil.cUtil.DateTime_to_FileName_Type_D(mDay);
+                }
+                RStream.WriteLine(line);
+
+                if (inDat.Unit == 0)
+                {
+                    line = "Unit:\tpCi/L";
+                }
+                else
+                {
+                    line = "Unit:\tBq/m3";
+                }
+                RStream.WriteLine(line);
+
+                if (inDat.INFOR.ModelName == "FRD1600")
+                {
+                    if (inDat.Avg_Step == 0)
+                    {
+                        line = "Duration(min):\t10";                   
+                    }
+                    else
+                    {
+                        line = "Duration(min):\t60";
+                    }
                 }
                 else
                 {
                     line = "Duration(min):\t60";
                 }
-            }
-            else
-            {
-                line = "Duration(min):\t60";
-            }
 
-            RStream.WriteLine(line);
+                RStream.WriteLine(line);
 
-            line = "Data No:\t" + inDat.DataNo.ToString();
-            RStream.WriteLine(line);
+                line = "Data No:\t" + inDat.DataNo.ToString();
+                RStream.WriteLine(line);
 
             
 
-            // The column layout depends on the global FRD400_TYPE, not on the file. Type 0 writes
-            // only the index and value. Types 1 and 2 add temperature, humidity and pressure.
-            switch (nStruct.cConf.Para.FRD400_TYPE)
-            {
-                case 0:
-                    for (int x = 0; x < inDat.DataNo; x++)
-                    {
-                        line = (x + 1) + "\t" + nUtil.cUtil.RADON_Result_View_from_pCi(true, inDat.Unit, inDat.pCi[x]);
-                        RStream.WriteLine(line);
-                    }
-                    break;
-                case 1:
-                    for (int x = 0; x < inDat.DataNo; x++)
-                    {
-                        line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}",
-                            (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, inDat.Unit, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
-                        RStream.WriteLine(line);
-                    }
-                    break;
-                case 2:
-                    for (int x = 0; x < inDat.DataNo; x++)
-                    {
-                        // Super users also get Mod1 and Mod2 columns from VIEW_DATA[1] and
-                        // VIEW_DATA[2], which must be filled for at least DataNo points.
-                        if (nStruct.cConf.IsSuperUser == true)
+                // The column layout depends on the global FRD400_TYPE, not on the file. Type 0 writes
+                // only the index and value. Types 1 and 2 add temperature, humidity and pressure.
+                switch (nStruct.cConf.Para.FRD400_TYPE)
+                {
+                    case 0:
+                        for (int x = 0; x < inDat.DataNo; x++)
                         {
-                            if (inDat.Unit == 0)
+                            line = (x + 1) + "\t" + nUtil.cUtil.RADON_Result_View_from_pCi(true, inDat.Unit, inDat.pCi[x]);
+                            RStream.WriteLine(line);
+                        }
+                        break;
+                    case 1:
+                        for (int x = 0; x < inDat.DataNo; x++)
+                        {
+                            line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}",
+                                (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, inDat.Unit, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
+                            RStream.WriteLine(line);
+                        }
+                        break;
+                    case 2:
+                        for (int x = 0; x < inDat.DataNo; x++)
+                        {
+                            // Super users also get Mod1 and Mod2 columns from VIEW_DATA[1] and
+                            // VIEW_DATA[2], which must be filled for at least DataNo points.
+                            if (nStruct.cConf.IsSuperUser == true)
                             {
-                                line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}\t{5}\t{6}",
-                                (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x],
-                                nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, nStruct.cMeas.VIEW_DATA[1].pCi[x]), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, nStruct.cMeas.VIEW_DATA[2].pCi[x]));
+                                if (inDat.Unit == 0)
+                                {
+                                    line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}\t{5}\t{6}",
+                                    (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x],
+                                    nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, nStruct.cMeas.VIEW_DATA[1].pCi[x]), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, nStruct.cMeas.VIEW_DATA[2].pCi[x]));
+                                }
+                                else
+                                {
+                                    line = String.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}",
+                                    (x + 1), inDat.Bq[x], inDat.Temp[x], inDat.Humi[x], inDat.Baro[x],
+                                     nStruct.cMeas.VIEW_DATA[1].Bq[x],nStruct.cMeas.VIEW_DATA[2].Bq[x]);
+                                }
                             }
                             else
                             {
-                                line = String.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}",
-                                (x + 1), inDat.Bq[x], inDat.Temp[x], inDat.Humi[x], inDat.Baro[x],
-                                 nStruct.cMeas.VIEW_DATA[1].Bq[x],nStruct.cMeas.VIEW_DATA[2].Bq[x]);
+                                if (inDat.Unit == 0)
+                                {
+                                    line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}",
+                                    (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
+                                }
+                                else
+                                {
+                                    line = String.Format("{0}\t{1}\t{2}\t{3}\t{4}",
+                                     (x + 1), inDat.Bq[x], inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
+                                }
                             }
+                            RStream.WriteLine(line);
                         }
-                        else
-                        {
-                            if (inDat.Unit == 0)
-                            {
-                                line = String.Format("{0}\t{1:0.00}\t{2}\t{3}\t{4}",
-                                (x + 1), nUtil.cUtil.RADON_Result_View_from_pCi(true, 0, inDat.pCi[x]), inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
-                            }
-                            else
-                            {
-                                line = String.Format("{0}\t{1}\t{2}\t{3}\t{4}",
-                                 (x + 1), inDat.Bq[x], inDat.Temp[x], inDat.Humi[x], inDat.Baro[x]);
-                            }
-                        }
-                        RStream.WriteLine(line);
-                    }
-                    break;
-            }
+                        break;
+                }
 
        
-            RStream.Close();
+            }
+            finally
+            {
+                RStream.Close();
+            }
         }
 
         /// <summary>
@@ -179,10 +183,11 @@ namespace nFile
             int t_minute;
             int t_second;
             string mText = "";
+            StreamReader RStream = null;
             try
             {
 
-                StreamReader RStream = new StreamReader(inFile);
+                RStream = new StreamReader(inFile);
                 string line = RStream.ReadLine();
                 if (line != "BRASAVAN RADON DATA FILE")
                 {
@@ -217,10 +222,11 @@ namespace nFile
                 }
                 line = RStream.ReadLine();
                 mText = nUtil.cUtil.String_Convert_to_mString(1, '\t', line);
-                // An SN already containing a model prefix is taken as it is. Otherwise it is built
-                // from the prefix plus characters from both SN fields, and a field shorter than 8
-                // or 6 characters ends the read through the catch.
-                if (mText.Contains("F4N") || mText.Contains("F4S") || mText.Contains("F8N"))
+                // An SN already containing a model prefix, or written as one field (types 1 and 2),
+                // is taken as it is. Otherwise it is built from the prefix plus characters from both
+                // SN fields, and a field shorter than 8 or 6 characters ends the read through the
+                // catch.
+                if (mText.Contains("F4N") || mText.Contains("F4S") || mText.Contains("F8N") || nStruct.cConf.Para.FRD400_TYPE != 0)
                 {
                     sBuf.INFOR.SN_View = mText;
                 }
@@ -360,6 +366,7 @@ namespace nFile
             }
             catch
             {
+                if (RStream != null) RStream.Close();
                 return sBuf;
             }
         }

@@ -21,6 +21,7 @@ namespace nReg
             {
                 bKey.SetValue("COM_PORT_NAME", nStruct.cConf.COM_PORT_NAME);
             }
+            aKey.Close();
         }
         /// <summary>
         /// Loads the saved port name. Nothing is changed when the key is absent. Any read failure
@@ -52,7 +53,11 @@ namespace nReg
                     // Takes the first subkey and reads the value with the same name, which relies
                     // on the layout written by Registry_Write. The value name is taken in upper
                     // case, as written, since Mono lowers the key name.
-                    nStruct.cConf.COM_PORT_NAME = (string)aKey.OpenSubKey(itemNames[0]).GetValue(itemNames[0].ToUpper());
+                    using (Microsoft.Win32.RegistryKey bKey = aKey.OpenSubKey(itemNames[0]))
+                    {
+                        nStruct.cConf.COM_PORT_NAME = (string)bKey.GetValue(itemNames[0].ToUpper());
+                    }
+                    aKey.Close();
                 }
                 catch
                 {

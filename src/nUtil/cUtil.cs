@@ -773,16 +773,17 @@ namespace nUtil
         {
             string[] val = new string[6];
             int Length = 0;
-            val[0] = Convert.ToString(System.DateTime.Now.Year) + ".";
-            val[1] = Convert.ToString(System.DateTime.Now.Month) + ".";
+            DateTime now = System.DateTime.Now;
+            val[0] = Convert.ToString(now.Year) + ".";
+            val[1] = Convert.ToString(now.Month) + ".";
             if (val[1].Length == 2) val[1] = "0" + val[1];
-            val[2] = Convert.ToString(System.DateTime.Now.Day) + " ";
+            val[2] = Convert.ToString(now.Day) + " ";
             if (val[2].Length == 2) val[2] = "0" + val[2];
-            val[3] = Convert.ToString(System.DateTime.Now.Hour) + ":";
+            val[3] = Convert.ToString(now.Hour) + ":";
             if (val[3].Length == 2) val[3] = "0" + val[3];
-            val[4] = Convert.ToString(System.DateTime.Now.Minute) + ":";
+            val[4] = Convert.ToString(now.Minute) + ":";
             if (val[4].Length == 2) val[4] = "0" + val[4];
-            val[5] = Convert.ToString(System.DateTime.Now.Second);
+            val[5] = Convert.ToString(now.Second);
             if (val[5].Length == 1) val[5] = "0" + val[5];
 
             Length = val.Length;
@@ -799,11 +800,12 @@ namespace nUtil
         {
             string[] val = new string[3];
             int Length = 0;
+            DateTime now = System.DateTime.Now;
 
-            val[0] = Convert.ToString(System.DateTime.Now.Year) + ".";
-            val[1] = Convert.ToString(System.DateTime.Now.Month) + ".";
+            val[0] = Convert.ToString(now.Year) + ".";
+            val[1] = Convert.ToString(now.Month) + ".";
             if (val[1].Length == 2) val[1] = "0" + val[1];
-            val[2] = Convert.ToString(System.DateTime.Now.Day) + " ";
+            val[2] = Convert.ToString(now.Day) + " ";
             if (val[2].Length == 2) val[2] = "0" + val[2];
 
             Length = val.Length;
@@ -820,12 +822,13 @@ namespace nUtil
         {
             string[] val = new string[3];
             int Length = 0;
+            DateTime now = System.DateTime.Now;
 
-            val[0] = Convert.ToString(System.DateTime.Now.Hour) + ":";
+            val[0] = Convert.ToString(now.Hour) + ":";
             if (val[0].Length == 2) val[0] = "0" + val[0];
-            val[1] = Convert.ToString(System.DateTime.Now.Minute) + ":";
+            val[1] = Convert.ToString(now.Minute) + ":";
             if (val[1].Length == 2) val[1] = "0" + val[1];
-            val[2] = Convert.ToString(System.DateTime.Now.Second);
+            val[2] = Convert.ToString(now.Second);
             if (val[2].Length == 1) val[2] = "0" + val[2];
 
             Length = val.Length;

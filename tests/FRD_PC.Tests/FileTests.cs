@@ -53,12 +53,27 @@ namespace FRD_PC.Tests
             File.WriteAllText(Path_Log, "NOT A LOG\n");
             main.Log_File_Open(Path_Log);
             Assert.Equal("Data No : 0 ()", Cable.Ctl<TextBox>(main, "txtViewer").Lines[3]);
+
+            // A parse error (a bad start date) leaves the file free to be written again.
+            File.WriteAllText(Path_Log, "BRASAVAN RADON DATA FILE\nMODEL NAME:\tFRD400\nSN :\tF4N1\nDate and Time(Start):\t2024.13.15 09:00:00\n");
+            main.Log_File_Open(Path_Log);
+            File.WriteAllText(Path_Log, "");
             main.Dispose();
         }
 
         [Fact]
         public void The_type_suffix_sets_FRD400_TYPE_and_two_SN_fields_are_rebuilt()
         {
+            // Every model carries the type, so an FRD1600 type 1 log keeps its one-field SN and
+            // its temperature, humidity and pressure columns.
+            __LogData f = Log("FRD1600", 0);
+            f.INFOR.SN_View = "2401150123";
+            f.Temp[2] = 22; f.Humi[2] = 46; f.Baro[2] = 1012;
+            __LogData fr = Write_and_Read(f, 1);
+            Assert.Equal(1, cConf.Para.FRD400_TYPE);
+            Assert.Equal("2401150123", fr.INFOR.SN_View);
+            Assert.Equal(new object[] { 3, 22f, 46, (ushort)1012 }, new object[] { fr.DataNo, fr.Temp[2], fr.Humi[2], fr.Baro[2] });
+
             for (byte type = 0; type < 3; type++)
             {
                 __LogData d = Log("FRD400", 0);
