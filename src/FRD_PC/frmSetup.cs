@@ -68,7 +68,7 @@ namespace FRD_PC
                 // Stored pCi/L level shown in Bq/m3 at 37 per pCi/L, rounded to a whole number:
                 // 4.0 pCi/L gives 148. The control's range is 37 to 9999, so a stored level
                 // outside 1 to about 270 pCi/L makes the Value setter throw.
-                this.numWarnningLevel.Value = (Decimal)(int)Math.Round(nStruct.cConf.Para.WARN_LEVEL_pCi* 37.0f);
+                this.numWarnningLevel.Value = (Decimal)(int)Math.Round(nStruct.cConf.Para.WARN_LEVEL_pCi * nStruct.cConf.pCi_to_Bq_Factor);
             }
         }
 
@@ -100,7 +100,7 @@ namespace FRD_PC
             nStruct.cConf.Para.WARN_LEVEL_Bq = Convert.ToUInt16(this.numWarnningLevel.Value);
             // Both unit fields come from the same Bq/m3 entry, so they always agree after a save:
             // 148 gives 4.0 pCi/L.
-            nStruct.cConf.Para.WARN_LEVEL_pCi = nStruct.cConf.Para.WARN_LEVEL_Bq / 37.0f;
+            nStruct.cConf.Para.WARN_LEVEL_pCi = nStruct.cConf.Para.WARN_LEVEL_Bq / nStruct.cConf.pCi_to_Bq_Factor;
 
             nStruct.cMLOG.OnOff = chkLogEnable.Checked;
             nStruct.cConf.Para.BUZZER = chkBeepOnOff.Checked;

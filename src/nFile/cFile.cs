@@ -341,12 +341,12 @@ namespace nFile
                         sBuf.pCi[x] = nUtil.cUtil.String_Convert_to_mFloat(1, '\t', line);
                         // Converts using 1 pCi/L = 37 Bq/m3. pCi to Bq is truncated, so 2.5 pCi
                         // gives 92 Bq rather than 92.5.
-                        sBuf.Bq[x] = (int)(sBuf.pCi[x] * 37);
+                        sBuf.Bq[x] = (int)(sBuf.pCi[x] * nStruct.cConf.pCi_to_Bq_Factor);
                     }
                     else
                     {
                         sBuf.Bq[x] = nUtil.cUtil.String_Convert_to_mInteger(1, '\t', line);
-                        sBuf.pCi[x] = ((float)sBuf.Bq[x] / 37.0f);
+                        sBuf.pCi[x] = sBuf.Bq[x] / nStruct.cConf.pCi_to_Bq_Factor;
                     }
 
                     // The extra columns are read according to the type taken from this file's

@@ -160,10 +160,10 @@ namespace nRS232
                             CMD_Checksum += getch;
                             CMD_Checksum %= 0x100;
                             // A frame with size 0 has no data bytes and goes straight to the
-                            // checksum state (4 equals CMD_CS).
+                            // checksum state.
                             if (CMD_DataSize == 0x00)
                             {
-                                CMD_RX_STATE = 4;
+                                CMD_RX_STATE = CMD_CS;
                             }
                         }
                         break;
