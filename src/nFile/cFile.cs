@@ -13,8 +13,7 @@ namespace nFile
         /// </summary>
         public static void Log_File_Write(string inFile, nStruct.__LogData inDat)
         {
-            StreamWriter RStream = null;
-            RStream = new StreamWriter(inFile);
+            StreamWriter RStream = new StreamWriter(inFile);
             try
             {
 

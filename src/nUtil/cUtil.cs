@@ -49,9 +49,7 @@ namespace nUtil
         /// </summary>
         public static string Making_Log_File_Name(nStruct.__LogData inDat)
         {
-            string FileName = "";
-            FileName = FileName + inDat.INFOR.ModelName + "_" + inDat.INFOR.SN_View + "_" + DateTime_to_FileName_Type_C(inDat.S_TIME) + ".txt";
-            return FileName;
+            return inDat.INFOR.ModelName + "_" + inDat.INFOR.SN_View + "_" + DateTime_to_FileName_Type_C(inDat.S_TIME) + ".txt";
         }
 
         /// <summary>
@@ -60,12 +58,12 @@ namespace nUtil
         /// </summary>
         public static DateTime DateTime_Convert_from_CLOCK(nStruct.__CLOCK inCLOCK)
         {
-            int year = ((int)inCLOCK.Year) + 2000;
-            int month = (int)inCLOCK.Mon;
-            int day = (int)inCLOCK.Day;
-            int hour = (int)inCLOCK.Hour;
-            int min = (int)inCLOCK.Min;
-            int second = (int)inCLOCK.Sec;
+            int year = inCLOCK.Year + 2000;
+            int month = inCLOCK.Mon;
+            int day = inCLOCK.Day;
+            int hour = inCLOCK.Hour;
+            int min = inCLOCK.Min;
+            int second = inCLOCK.Sec;
             return new DateTime(year, month, day, hour, min, second);
         }
 
@@ -307,8 +305,8 @@ namespace nUtil
             int rawSec = (int)(System.Math.Floor(inVal));
             float FrSec = inVal - rawSec;
             int iSec = rawSec % 60;
-            int iMin = ((int)(rawSec / 60)) % 60;
-            int iHour = ((int)(rawSec / 60 / 60)) % 24;
+            int iMin = (rawSec / 60) % 60;
+            int iHour = (rawSec / 60 / 60) % 24;
             int iFr_Sec = (int)(FrSec * 100);
 
             return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", iHour, iMin, iSec, iFr_Sec);
@@ -318,8 +316,8 @@ namespace nUtil
         {
             int rawSec = (int)(System.Math.Floor(inVal));
             int iSec = rawSec % 60;
-            int iMin = ((int)(rawSec / 60)) % 60;
-            int iHour = ((int)(rawSec / 60 / 60)) % 24;
+            int iMin = (rawSec / 60) % 60;
+            int iHour = (rawSec / 60 / 60) % 24;
 
             return string.Format("{0:D2}:{1:D2}:{2:D2}", iHour, iMin, iSec);
         }
@@ -355,8 +353,8 @@ namespace nUtil
         /// </summary>
         public static float DateTime_Convert_to_Float(DateTime inDT)
         {
-            return (float)inDT.Year * (12.0f * 30.0f * 24.0f * 60.0f * 60.0f) + (float)inDT.Month * (30.0f * 24.0f * 60.0f * 60.0f) + (float)inDT.Day * (24.0f * 60.0f * 60.0f) +
-                (float)inDT.Hour * (60.0f * 60.0f) + (float)inDT.Minute * 60.0f + (float)inDT.Second;
+            return inDT.Year * (12.0f * 30.0f * 24.0f * 60.0f * 60.0f) + inDT.Month * (30.0f * 24.0f * 60.0f * 60.0f) + inDT.Day * (24.0f * 60.0f * 60.0f) +
+                inDT.Hour * (60.0f * 60.0f) + inDT.Minute * 60.0f + inDT.Second;
         }
 
         /// <summary>
@@ -557,7 +555,7 @@ namespace nUtil
             {
                 for (int i = 0; i < Bit; i++)
                 {
-                    Va1 = (byte)((inByte >> ((Bit - 1) - i)) & 0x1);
+                    Va1 = (inByte >> ((Bit - 1) - i)) & 0x1;
                     val = val + Va1;
                 }
             }
@@ -876,7 +874,7 @@ namespace nUtil
                 else Temp[j] = 0;
             }
 
-            for (i = 0; i < (ulong)64; i++)
+            for (i = 0; i < 64; i++)
             {
                 if (Temp[i] == 1)
                 {
@@ -895,7 +893,7 @@ namespace nUtil
         {
             ulong i = 0;
             string Val = "";
-            for (i = 0; i < (ulong)64; i++)
+            for (i = 0; i < 64; i++)
             {
                 if (inVal[i] == 1)
                 {
@@ -909,7 +907,7 @@ namespace nUtil
         {
             ulong i = 0;
             string Val = "";
-            for (i = 0; i < (ulong)64; i++)
+            for (i = 0; i < 64; i++)
             {
                 if (inVal[i] == 1)
                 {
@@ -923,7 +921,7 @@ namespace nUtil
         {
             ulong i = 0;
             string Val = "";
-            for (i = 0; i < (ulong)40; i++)
+            for (i = 0; i < 40; i++)
             {
                 if (inVal[i] == 1)
                 {
